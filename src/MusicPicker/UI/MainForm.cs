@@ -276,7 +276,7 @@ namespace MusicPicker.UI
 
             using (Process process = new Process())
             {
-                if (this.core.PlayerUsage == Core.PlayerType.Default)
+                if (this.core.PlayerUsage == PlayerUsage.Default)
                 {
                     process.StartInfo.FileName = appDataPath;
                     process.Start();

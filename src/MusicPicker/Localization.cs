@@ -4,23 +4,23 @@ using System.ComponentModel;
 /// <summary>
 /// Zugriff auf die Texte aus den Ressourcen
 /// </summary>
-sealed class ResourceStrings : Component
+sealed class Localization : Component
 {
     private static ComponentResourceManager _resources;
 
-    static ResourceStrings()
+    static Localization()
     {
-        _resources = new ComponentResourceManager(typeof(ResourceStrings));
+        _resources = new ComponentResourceManager(typeof(Localization));
     }
 
     private IContainer components = null;
 
-    public ResourceStrings()
+    public Localization()
     {
         InitializeComponent();
     }
 
-    public ResourceStrings(IContainer container)
+    public Localization(IContainer container)
     {
         container.Add(this);
         InitializeComponent();
@@ -31,7 +31,7 @@ sealed class ResourceStrings : Component
     /// </summary>
     /// <param name="name">Der Name des Textes</param>
     /// <returns>Der Text aus den Ressourcen</returns>
-    public static String GetResourceString(String name)
+    public static String GetString(String name)
     {
         return _resources.GetString(name);
     }
