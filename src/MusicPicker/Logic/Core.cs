@@ -1114,7 +1114,8 @@ namespace MusicPicker.Logic
         /// <returns>TrackViewItem clone.</returns>
         public override object Clone()
         {
-            TrackListViewItem item = (TrackListViewItem)base.Clone();
+            // Not base.Clone(): under Mono it returns a plain ListViewItem.
+            TrackListViewItem item = new TrackListViewItem();
 
             // The clone gets the same MusicFile instance, not a copy, and its sub items are
             // rebuilt from it.
