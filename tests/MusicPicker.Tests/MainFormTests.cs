@@ -182,4 +182,68 @@ public class MainFormTests : TempHome
             Assert.Equal("Version: " + Application.ProductVersion, version);
         }
     }
+
+    /// <summary>
+    /// Runs the action with a recording xdg-open on PATH and returns what it was given.
+    /// </summary>
+    string[] XdgOpen(int expected, Action action)
+    {
+        string bin = Path.Combine(Root, "bin"), calls = Path.Combine(Root, "calls.txt");
+        Directory.CreateDirectory(bin);
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + calls + "\"\n");
+        Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        try
+        {
+            action();
+            for (int i = 0; i < 100 && (!File.Exists(calls) || File.ReadAllLines(calls).Length < expected); i++) Thread.Sleep(50);
+            return File.ReadAllLines(calls).OrderBy(l => l).ToArray();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+        }
+    }
+
+    [Fact]
+    public void PlayWithDefaultPlayerAndDoubleClickHandTheirTargetsOn()
+    {
+        string one = Mp3("a", "One", "Ann", "First", "Rock", 1);
+        MainForm form = Open(ScannedCore());
+        Drop(List(form), new DataObject(DataFormats.FileDrop, new[] { one }), Point.Empty);
+
+        string[] given = XdgOpen(2, () =>
+        {
+            Private.Click(form, "tsbPlayPlaylist");
+            Private.Call(List(form), "OnDoubleClick", EventArgs.Empty);
+        });
+
+        Assert.Equal(new[] { Path.Combine(AppData, "MusicPicker.m3u"), Path.GetDirectoryName(one) }.OrderBy(l => l), given);
+        Assert.Equal(new[] { one }, File.ReadAllLines(Path.Combine(AppData, "MusicPicker.m3u")));
+    }
+
+    [Fact]
+    public void LinksOpenTheirAddresses()
+    {
+        Core core = ScannedCore();
+        MainForm form = Open(core);
+        AboutForm about = new AboutForm(core);
+        GiveFeedbackForm feedback = new GiveFeedbackForm();
+
+        string[] given = XdgOpen(8, () =>
+        {
+            foreach (string item in new[] { "tsmiFacebook", "tsmiMusicPickeriOs", "tsmiMusicPickerAndroid", "tsmiFanShop" }) Private.Click(form, item);
+            foreach (string link in new[] { "linkWelmeraWeb", "linkWelmeraEmail", "linkVisualPharm" })
+                Private.Call(Private.Get<LinkLabel>(about, link), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+            Private.Call(Private.Get<LinkLabel>(feedback, "lnkEmail"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+        });
+
+        Assert.Equal(8, given.Length);
+        Assert.Contains("http://www.mp-homepage.example/mp_ios.html", given);
+        Assert.Contains("http://www.mp-homepage.example/mp_android.html", given);
+        Assert.Contains("http://www.mp-homepage.example/mp_fan_shop.html", given);
+        Assert.Contains("mailto:contact@author.example", given);
+        Assert.Contains(given, l => l.StartsWith("mailto:contact@author.example?subject=Feedback Music Picker v"));
+    }
 }

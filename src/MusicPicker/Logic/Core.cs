@@ -10,6 +10,8 @@
  */
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -875,6 +877,23 @@ namespace MusicPicker.Logic
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE", false);
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE", false);
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Opens a file, folder or address with the program that the system assigns to it. Where
+        /// the runtime hands it to no program (Mono on Linux), xdg-open is asked.
+        /// </summary>
+        /// <param name="target">File, folder or address.</param>
+        public static void OpenWithShell(string target)
+        {
+            try
+            {
+                Process.Start(target);
+            }
+            catch (Win32Exception)
+            {
+                Process.Start("xdg-open", "\"" + target + "\"");
             }
         }
 

@@ -71,7 +71,7 @@ namespace MusicPicker.UI
             // a failed click leaves the dialog as it was.
             try
             {
-                Process.Start("http://www.author.example");
+                Core.OpenWithShell("http://www.author.example");
             }
             catch
             {
@@ -88,7 +88,7 @@ namespace MusicPicker.UI
             // Mail link failures are ignored in the same way.
             try
             {
-                Process.Start("mailto:contact@author.example");
+                Core.OpenWithShell("mailto:contact@author.example");
             }
             catch
             {
@@ -105,7 +105,7 @@ namespace MusicPicker.UI
             // The third link follows the same pattern: any failure to open it is swallowed.
             try
             {
-                Process.Start("http://www.visualpharm.com/");
+                Core.OpenWithShell("http://www.visualpharm.com/");
             }
             catch
             {

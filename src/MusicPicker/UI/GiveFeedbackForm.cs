@@ -5,6 +5,7 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
+using MusicPicker.Logic;
 
 namespace MusicPicker.UI
 {
@@ -41,7 +42,7 @@ namespace MusicPicker.UI
                 string url = string.Format("mailto:contact@author.example?subject=Feedback Music Picker v{0} (Windows)",
                     Application.ProductVersion);
 
-                Process.Start(url);
+                Core.OpenWithShell(url);
             }
             catch
             {

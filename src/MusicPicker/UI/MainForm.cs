@@ -278,8 +278,7 @@ namespace MusicPicker.UI
             {
                 if (this.core.PlayerUsage == PlayerUsage.Default)
                 {
-                    process.StartInfo.FileName = appDataPath;
-                    process.Start();
+                    Core.OpenWithShell(appDataPath);
                 }
                 else
                 {
@@ -790,7 +789,7 @@ namespace MusicPicker.UI
 
             try
             {
-                Process.Start(givenDir);
+                Core.OpenWithShell(givenDir);
             }
             catch
             {
@@ -801,7 +800,7 @@ namespace MusicPicker.UI
         {
             try
             {
-                Process.Start("http://www.facebook.com/pages/Music-Picker/000000000000000");
+                Core.OpenWithShell("http://www.facebook.com/pages/Music-Picker/000000000000000");
             }
             catch
             {
@@ -850,7 +849,7 @@ namespace MusicPicker.UI
 
         private void tsmiFanShop_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.mp-homepage.example/mp_fan_shop.html");
+            Core.OpenWithShell("http://www.mp-homepage.example/mp_fan_shop.html");
         }
 
         #endregion Fan Shop
@@ -861,11 +860,11 @@ namespace MusicPicker.UI
         {
             if (string.Equals(Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName, "de", StringComparison.OrdinalIgnoreCase))
             {
-                Process.Start("http://www.mp-homepage.example/mp_ios_de.html");
+                Core.OpenWithShell("http://www.mp-homepage.example/mp_ios_de.html");
             }
             else
             {
-                Process.Start("http://www.mp-homepage.example/mp_ios.html");
+                Core.OpenWithShell("http://www.mp-homepage.example/mp_ios.html");
             }
         }
 
@@ -877,11 +876,11 @@ namespace MusicPicker.UI
         {
             if (string.Equals(Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName, "de", StringComparison.OrdinalIgnoreCase))
             {
-                Process.Start("http://www.mp-homepage.example/mp_android_de.html");
+                Core.OpenWithShell("http://www.mp-homepage.example/mp_android_de.html");
             }
             else
             {
-                Process.Start("http://www.mp-homepage.example/mp_android.html");
+                Core.OpenWithShell("http://www.mp-homepage.example/mp_android.html");
             }
         }
 

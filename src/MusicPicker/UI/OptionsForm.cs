@@ -687,7 +687,7 @@ namespace MusicPicker.UI
 
             try
             {
-                Process.Start(path);
+                Core.OpenWithShell(path);
             }
             catch
             {
