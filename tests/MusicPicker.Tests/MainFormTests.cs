@@ -39,6 +39,15 @@ public class MainFormTests : TempHome
         Private.Call(target, "OnDragDrop", new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.All));
     }
 
+    /// <summary>
+    /// Writes a program that appends the arguments it is given to a file.
+    /// </summary>
+    static void Recorder(string program, string calls)
+    {
+        File.WriteAllText(program, "#!/bin/sh\necho \"$@\" >> \"" + calls + "\"\n");
+        Process.Start("chmod", "+x \"" + program + "\"").WaitForExit();
+    }
+
     static void Select(MainForm form, params int[] indices)
     {
         ListView list = List(form);
@@ -113,8 +122,7 @@ public class MainFormTests : TempHome
         Core core = ScannedCore();
         string player = Path.Combine(Root, "player.sh");
         string given = Path.Combine(Root, "given.txt");
-        File.WriteAllText(player, "#!/bin/sh\necho \"$@\" > \"" + given + "\"\n");
-        Process.Start("chmod", "+x \"" + player + "\"").WaitForExit();
+        Recorder(player, given);
         core.PlayerUsage = PlayerUsage.Custom;
         core.CustomPlayerPath = player + ".gone";
         core.CustomPlayerCommandLine = "--list %m3u";
@@ -190,8 +198,7 @@ public class MainFormTests : TempHome
     {
         string bin = Path.Combine(Root, "bin"), calls = Path.Combine(Root, "calls.txt");
         Directory.CreateDirectory(bin);
-        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + calls + "\"\n");
-        Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
+        Recorder(Path.Combine(bin, "xdg-open"), calls);
         string path = Environment.GetEnvironmentVariable("PATH");
         Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
         try
