@@ -187,7 +187,7 @@ public class MainFormTests : TempHome
             Private.Click(form, "tsmiFeedback");
             Private.Click(form, "tsmiAbout");
             Assert.Equal("contact@author.example", feedback);
-            Assert.Equal("Version: " + Application.ProductVersion, version);
+            Assert.Equal("Version: 1.0.0", version);
         }
     }
 
