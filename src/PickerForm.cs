@@ -86,7 +86,7 @@ internal sealed class PickerForm : Form
 
         for (int i = 0; i < list.Count; i++)
         {
-            int r = this.settings.Randomizer.Next(list.Count - 1);
+            int r = this.settings.Randomizer.Next(i, list.Count);
             object o = list[i];
             list[i] = list[r];
             list[r] = o;

@@ -699,6 +699,10 @@ sealed class Settings2 : ICloneable
             options.Directories.Add(dir);
         }
 
+        options.Albums = new List<MusicSelection>(this.Albums);
+        options.Artists = new List<LibraryState>(this.Artists);
+        options.Genres = new List<Genre>(this.Genres);
+
         options.Tracks = new List<MusicFile>();
         foreach (MusicFile track in this.Tracks)
         {
@@ -764,7 +768,7 @@ sealed class Settings2 : ICloneable
 
         if (!CustomPlayerCommandLine.Contains(TextResources.MusicFilenamePlaceholder))
         {
-            msg = String.Format(String.Format(TextResources.MediaChoiceTabCustomCommandLineNotFound, CustomPlayerCommandLine, TextResources.MusicFilenamePlaceholder), TextResources.MediaChoiceTabCustomReselect);
+            msg = String.Format(TextResources.OptionsSaveWarningNoPath, String.Format(TextResources.MediaChoiceTabCustomCommandLineNotFound, CustomPlayerCommandLine, TextResources.MusicFilenamePlaceholder), TextResources.MediaChoiceTabCustomReselect);
             ShowError(msg);
             return false;
         }
@@ -805,7 +809,7 @@ sealed class Settings2 : ICloneable
         Int32 sec = 0;
         Int32 min = 0;
 
-        if (milliseconds > 1000)
+        if (milliseconds >= 1000)
         {
             sec = milliseconds / 1000;
             milliseconds -= (sec * 1000);

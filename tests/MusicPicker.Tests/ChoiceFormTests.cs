@@ -63,6 +63,22 @@ public class ChoiceFormTests : TempHome
     }
 
     [Fact]
+    public void RandomListsComeInAnyOrder()
+    {
+        Core core = Library();
+        HashSet<string> first = new HashSet<string>();
+        for (int i = 0; i < 20; i++)
+        {
+            ChoiceForm form = Open(core);
+            Private.Click(form, "btnRandom");
+            Private.Click(form, "btnPickAlbum");
+            first.Add(((MusicAlbum)Choices(form)[0].Tag).Name);
+            form.Dispose();
+        }
+        Assert.Equal(2, first.Count);
+    }
+
+    [Fact]
     public void LongListIsGroupedOnButtons()
     {
         for (uint i = 1; i <= 61; i++) Mp3("many", "Song " + i, "Ann", "Many", "Rock", i);
@@ -147,6 +163,19 @@ public class ChoiceFormTests : TempHome
             Assert.Single(playlist.Items);
             Assert.Contains(((TrackListViewItem)playlist.Items[0]).Track, core.Tracks);
             Assert.Equal("1", Private.Get<StatusStrip>(main, "statusStrip").Items["tsslTotalTrackCountValue"].Text);
+
+            string one = core.Tracks.Single(t => t.TrackName == "One").FileLocation;
+            System.IO.File.Delete(one);
+            dialogs.OnDialog = dialog =>
+            {
+                Private.Click(dialog, "btnRandom");
+                Private.Click(dialog, "btnPickAlbum");
+                Choices((ChoiceForm)dialog).Single(b => ((MusicAlbum)b.Tag).Name == "First").PerformClick();
+            };
+            Private.Click(main, "tsbPickMusic");
+            Assert.StartsWith("The file \"" + one + "\" was not found.", dialogs.Messages.Single());
+            Assert.Equal(2, playlist.Items.Count);
+            Assert.Equal("Two", ((TrackListViewItem)playlist.Items[1]).Track.TrackName);
         }
     }
 }

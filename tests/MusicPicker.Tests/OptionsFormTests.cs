@@ -1,6 +1,8 @@
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using MusicPicker.Logic;
 using MusicPicker.UI;
@@ -82,6 +84,25 @@ public class OptionsFormTests : TempHome
             Assert.False((bool)Private.Call(form, "ScanDirectories"));
         }
         Assert.Empty(form.NewCore.Albums);
+
+        string library = WriteiTunesLibrary();
+        string content = File.ReadAllText(library);
+        File.Delete(library);
+        Process.Start("mkfifo", "\"" + library + "\"").WaitForExit();
+        form = Open(core);
+        using (Dialogs dialogs = new Dialogs())
+        {
+            dialogs.OnDialog = progress =>
+            {
+                Assert.Equal("Scanning the iTunes library", progress.Text);
+                Private.Click(progress, "btnCancel");
+                File.WriteAllText(library, content);
+            };
+            Assert.False((bool)Private.Call(form, "ScaniTunes"));
+        }
+        BackgroundWorker worker = Private.Get<BackgroundWorker>(form, "bgwScaniTunes");
+        for (int i = 0; i < 100 && worker.IsBusy; i++) { Thread.Sleep(50); Application.DoEvents(); }
+        Assert.Empty(form.NewCore.Tracks);
     }
 
     [Fact]
@@ -157,10 +178,13 @@ public class OptionsFormTests : TempHome
         core.SaveOptions();
 
         OptionsForm form = Open(core);
+        Mp3("b", "Two", "Bob", "Second", "Jazz", 1);
+        Assert.True((bool)Private.Call(form, "ScanDirectories"));
         Private.Get<ComboBox>(form, "cbLanguage").SelectedIndex = 2;
         Private.Get<CheckBox>(form, "ckbDisplayIconOnMusicChoiceButtons").Checked = false;
         Private.Click(form, "btnCancel");
         Assert.Equal(Languages.English, core.Language);
+        Assert.Equal("First", core.Albums.Single().Name);
 
         form = Open(core);
         Assert.Equal("English", Private.Get<ComboBox>(form, "cbLanguage").Text);

@@ -686,6 +686,12 @@ namespace MusicPicker.Logic
             iTunesXmlLibrary.iTunesXmlLib xmlLib = new iTunesXmlLib();
             xmlLib.Load();
 
+            if ((cancelMethodDelegate != null)
+                && cancelMethodDelegate())
+            {
+                return false; //cancel
+            }
+
             // A library with no music playlist returns false with empty lists, the same value that
             // signals a cancel.
             if (xmlLib.MusicPlaylist == null)
@@ -771,8 +777,12 @@ namespace MusicPicker.Logic
                 clone.DirectoryList.Add(path);
             }
 
-            // Tracks get per-item clones. Albums, Artists, Genres and Random are not replaced, so
-            // the clone and the original refer to the same objects for those.
+            // Tracks get per-item clones. Albums, Artists and Genres get lists of their own that
+            // hold the same groups, so regrouping the clone leaves the original's lists alone.
+            // Random is not replaced, so the clone and the original share it.
+            clone.Albums = new List<MusicAlbum>(Albums);
+            clone.Artists = new List<MusicArtist>(Artists);
+            clone.Genres = new List<MusicGenre>(Genres);
             clone.Tracks = new List<MusicFile>();
 
             foreach (MusicFile track in Tracks)
@@ -847,7 +857,7 @@ namespace MusicPicker.Logic
             // check.
             if (CustomPlayerCommandLine.Contains(M3UPlaylistPlaceholder) == false)
             {
-                string msg = string.Format(string.Format(Localization.GetString("ErrorInvalidCustomPlayerCommandLineFormat"), 
+                string msg = string.Format("{0}\r\n\"{1}\"", string.Format(Localization.GetString("ErrorInvalidCustomPlayerCommandLineFormat"), 
                     CustomPlayerCommandLine, M3UPlaylistPlaceholder),
                     Localization.GetString("InfoPlaybackOptionsGuiPath"));
                 ShowError(msg);
@@ -902,14 +912,14 @@ namespace MusicPicker.Logic
         /// </summary>
         /// <param name="ms">Milliseconds.</param>
         /// <returns>Time string in format: '[d ]mm:ss'</returns>
-        public static string GetTimeString(int ms)
+        public static string GetTimeString(long ms)
         {
-            int min = 0, sec = 0;
+            long min = 0, sec = 0;
 
             // Leftover milliseconds are rounded half up to the next second. For example, 59,500
             // gives 59 s plus 500 ms, which rounds to 60 s and prints as 1:00. A small input such
             // as 800 leaves sec at 0 and prints 0:00.
-            if (ms > 1000)
+            if (ms >= 1000)
             {
                 sec = ms / 1000;
                 ms -= sec * 1000;
@@ -927,14 +937,14 @@ namespace MusicPicker.Logic
                 sec -= min * 60;
             }
 
-            int hour = 0;
+            long hour = 0;
             if (min >= 60)
             {
                 hour = min / 60;
                 min -= hour * 60;
             }
 
-            int day = 0;
+            long day = 0;
             if (hour >= 24)
             {
                 day = hour / 24;
@@ -991,7 +1001,7 @@ namespace MusicPicker.Logic
                 throw new ArgumentNullException("tracks");
             }
 
-            int time = 0;
+            long time = 0;
 
             foreach (MusicFile track in tracks)
             {

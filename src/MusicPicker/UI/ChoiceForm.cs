@@ -74,7 +74,7 @@ namespace MusicPicker.UI
 
             for (int i = 0; i < list.Count; i++)
             {
-                int index = this.core.Random.Next(list.Count - 1);
+                int index = this.core.Random.Next(i, list.Count);
                 object temp = list[i];
                 list[i] = list[index];
                 list[index] = temp;
@@ -1237,7 +1237,7 @@ namespace MusicPicker.UI
 
             int totalResultAlbumCount = 0;
             int totalResultSongCount = 0;
-            int totalResultTimeS = 0;
+            long totalResultTimeS = 0;
 
             foreach (MusicAlbum musicAlbum in this.core.Albums)
             {
@@ -1321,7 +1321,7 @@ namespace MusicPicker.UI
         {
             int selectedAlbumCount = 0;
             int selectedTrackCount = 0;
-            int totalTimeS = 0;
+            long totalTimeS = 0;
 
             foreach (TreeNode albumNode in this.tvSongs.Nodes)
             {

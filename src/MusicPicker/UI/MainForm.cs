@@ -183,7 +183,7 @@ namespace MusicPicker.UI
                             string message = string.Format(Localization.GetString("ErrorFileNotFound"), file.FileLocation, Localization.GetString("InfoDirectoriesOptionsGuiPath"));
                             this.core.ShowError(message);
                         }
-                        return;
+                        continue;
                     }
 
                     TrackListViewItem item = new TrackListViewItem(file);
@@ -363,7 +363,7 @@ namespace MusicPicker.UI
             {
                 for (int i = 0; i < this.lvPlaylist.SelectedItems.Count; i++)
                 {
-                    int j = this.core.Random.Next(this.lvPlaylist.SelectedItems.Count - 1);
+                    int j = this.core.Random.Next(i, this.lvPlaylist.SelectedItems.Count);
 
                     TrackListViewItem item = (TrackListViewItem)this.lvPlaylist.SelectedItems[i];
                     TrackListViewItem item2 = (TrackListViewItem)this.lvPlaylist.SelectedItems[j];
@@ -442,7 +442,7 @@ namespace MusicPicker.UI
             {
                 foreach (string location in lines)
                 {
-                    if (location.StartsWith("#EXTM3U") || location.StartsWith("#EXTINF:"))
+                    if (location.Trim().Length == 0 || location.StartsWith("#"))
                     {
                         continue;
                     }
@@ -896,7 +896,7 @@ namespace MusicPicker.UI
 
         private void UpdateTotalTime()
         {
-            int duration = 0;
+            long duration = 0;
             foreach (TrackListViewItem item in this.lvPlaylist.Items)
             {
                 if (item.Track.Duration > 0)
@@ -917,7 +917,7 @@ namespace MusicPicker.UI
 
         private void UpdateSelectedTime()
         {
-            int duration = 0;
+            long duration = 0;
             foreach (TrackListViewItem item in this.lvPlaylist.SelectedItems)
             {
                 if (item.Track.Duration > 0)

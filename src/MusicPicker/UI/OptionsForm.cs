@@ -115,6 +115,8 @@ namespace MusicPicker.UI
 
         void progressForm_CancelButtonClick(object sender, EventArgs e)
         {
+            if (this.bgwScaniTunes.IsBusy) this.bgwScaniTunes.CancelAsync();
+
             if (!this.bgwScanDirectories.IsBusy) return;
 
             this.bgwScanDirectories.CancelAsync();
@@ -205,12 +207,11 @@ namespace MusicPicker.UI
             if (m3uKey == null) return null;
 
             object progIdObject = m3uKey.GetValue(null, string.Empty);
+            m3uKey.Close();
             if (progIdObject == null) return null;
 
             string progId = progIdObject as string;
             if (string.IsNullOrEmpty(progId)) return null;
-
-            m3uKey.Close();
 
             return progId;
         }
@@ -227,10 +228,12 @@ namespace MusicPicker.UI
             if (progIdKey == null) return;
 
             RegistryKey defaultIconKey = progIdKey.OpenSubKey("DefaultIcon");
+            progIdKey.Close();
             if (defaultIconKey == null) return;
 
             // retrieve the default (un-named) value from the key
             object valueObject = defaultIconKey.GetValue(null, string.Empty);
+            defaultIconKey.Close();
             if (valueObject == null) return;
 
             string value = valueObject as string;
@@ -828,6 +831,7 @@ namespace MusicPicker.UI
             if (disposing && (components != null))
             {
                 components.Dispose();
+                this.progressForm.Dispose();
             }
             base.Dispose(disposing);
         }
