@@ -31,9 +31,9 @@ namespace MusicPicker.UI
             this.core = core;
 
             this.ofdPlaylist.Filter = Localization.GetString("FilterM3uFiles");
-            this.ofdPlaylist.FileName = "MusicPicker.m3u";
+            this.ofdPlaylist.FileName = Core.M3UPlaylistFileName;
             this.sfdPlaylist.Filter = Localization.GetString("FilterM3uFiles");
-            this.sfdPlaylist.FileName = "MusicPicker.m3u";
+            this.sfdPlaylist.FileName = Core.M3UPlaylistFileName;
 
             this.Icon = Properties.Resources.Mp_Logo;
 
@@ -59,7 +59,7 @@ namespace MusicPicker.UI
         {
             try
             {
-                string tempM3UFileLocation = Path.Combine(this.core.GetAppDataPath(), "MusicPicker_tmp.m3u");
+                string tempM3UFileLocation = Path.Combine(this.core.GetAppDataPath(), Core.TmpM3UPlaylistFileName);
                 if (File.Exists(tempM3UFileLocation))
                 {
                     this.OpenPlaylist(tempM3UFileLocation);
@@ -271,7 +271,7 @@ namespace MusicPicker.UI
         private void PlayPlaylist()
         {
             string appDataPath = this.core.GetAppDataPath();
-            appDataPath = Path.Combine(appDataPath, "MusicPicker.m3u");
+            appDataPath = Path.Combine(appDataPath, Core.M3UPlaylistFileName);
             this.SavePlaylistAsM3U(appDataPath);
 
             using (Process process = new Process())
@@ -288,7 +288,7 @@ namespace MusicPicker.UI
                     }
 
                     process.StartInfo.FileName = this.core.CustomPlayerPath;
-                    process.StartInfo.Arguments = this.core.CustomPlayerCommandLine.Replace("%m3u", appDataPath);
+                    process.StartInfo.Arguments = this.core.CustomPlayerCommandLine.Replace(Core.M3UPlaylistPlaceholder, appDataPath);
                     process.Start();
                 }
             }

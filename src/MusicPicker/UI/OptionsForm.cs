@@ -406,13 +406,13 @@ namespace MusicPicker.UI
                 return false;
             }
 
-            if (!this.tbCustomPlayerCmdLine.Text.Contains("%m3u"))
+            if (!this.tbCustomPlayerCmdLine.Text.Contains(Core.M3UPlaylistPlaceholder))
             {
                 this.tabControl.SelectedTab = this.tpPlay;
 
                 this.tbCustomPlayerCmdLine.Focus();
 
-                string errorMessage = string.Format(Localization.GetString("ErrorInvalidCustomPlayerCommandLineFormat"), this.tbCustomPlayerCmdLine.Text, "%m3u");
+                string errorMessage = string.Format(Localization.GetString("ErrorInvalidCustomPlayerCommandLineFormat"), this.tbCustomPlayerCmdLine.Text, Core.M3UPlaylistPlaceholder);
                 this.NewCore.ShowError(errorMessage);
                 return false;
             }
@@ -488,7 +488,7 @@ namespace MusicPicker.UI
             if (OldCore.Language != NewCore.Language &&
                 NewCore.ShowConfirm(Localization.GetString("ConfirmRestartAppLanguageChanged"), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                string tempFilePath = Path.Combine(this.NewCore.GetAppDataPath(), "MusicPicker_tmp.m3u");
+                string tempFilePath = Path.Combine(this.NewCore.GetAppDataPath(), Core.TmpM3UPlaylistFileName);
                 this.MainForm.SavePlaylistAsM3U(tempFilePath);
 
                 Process.Start(Application.ExecutablePath);
