@@ -11,22 +11,22 @@ namespace MusicPicker.UI
     internal partial class ChoiceForm : Form
     {
         /// <summary>Contains a list of selection result.</summary>
-        public System.Collections.Generic.List<MusicPicker.Logic.MusicFile> Tracks;
+        public List<MusicFile> Tracks;
 
         /// <summary>Contains core.</summary>
-        private MusicPicker.Logic.Core core;
+        private Core core;
 
         /// <summary>Contains button image to use when available.</summary>
         private Image buttonImage;
 
         /// <summary>Contains current mode.</summary>
-        private MusicPicker.Logic.PickMusicMode mode;
+        private PickMusicMode mode;
 
         /// <summary>Contains the current artist.</summary>
-        private MusicPicker.Logic.MusicArtist artist;
+        private MusicArtist artist;
 
         /// <summary>Contains the current genre.</summary>
-        private MusicPicker.Logic.MusicGenre genre;
+        private MusicGenre genre;
 
         /// <summary>Contains separators for search text.</summary>
         private string[] searchTextSeparators;
@@ -36,7 +36,7 @@ namespace MusicPicker.UI
 
         /// <param name="core">Core instance to use.</param>
         /// <exception cref="System.ArgumentNullException"><paramref name="core"/> is null.</exception>
-        public ChoiceForm(MusicPicker.Logic.Core core)
+        public ChoiceForm(Core core)
         {
             if (core == null)
             {
@@ -111,16 +111,16 @@ namespace MusicPicker.UI
             int choicePerButton;
             if (choiceList.Count > maximumButtonCount)
             {
-                double temp1 = Convert.ToDouble(choiceList.Count) / Convert.ToDouble(maximumButtonCount);
-                choicePerButton = Convert.ToInt32(temp1);
-                if ((temp1 - (double)choicePerButton) > 0)
+                double exactChoicePerButton = Convert.ToDouble(choiceList.Count) / Convert.ToDouble(maximumButtonCount);
+                choicePerButton = Convert.ToInt32(exactChoicePerButton);
+                if ((exactChoicePerButton - choicePerButton) > 0)
                 {
                     choicePerButton++;
                 }
 
-                double temp2 = Convert.ToDouble(choiceList.Count) / Convert.ToDouble(choicePerButton);
-                requiredButtonCount = Convert.ToInt32(temp2);
-                if ((temp2 - (double)requiredButtonCount) > 0)
+                double exactRequiredButtonCount = Convert.ToDouble(choiceList.Count) / Convert.ToDouble(choicePerButton);
+                requiredButtonCount = Convert.ToInt32(exactRequiredButtonCount);
+                if ((exactRequiredButtonCount - requiredButtonCount) > 0)
                 {
                     requiredButtonCount++;
                 }
@@ -131,19 +131,19 @@ namespace MusicPicker.UI
                 choicePerButton = 1;
             }
 
-            double temp3 = Convert.ToDouble(requiredButtonCount) / Convert.ToDouble(maximumHorizontalButtonCount);
-            int theoreticalButtonHeight = Convert.ToInt32(temp3);
-            if (temp3 - (double)theoreticalButtonHeight > 0)
+            double exactRowCount = Convert.ToDouble(requiredButtonCount) / Convert.ToDouble(maximumHorizontalButtonCount);
+            int rowCount = Convert.ToInt32(exactRowCount);
+            if (exactRowCount - rowCount > 0)
             {
-                theoreticalButtonHeight++;
+                rowCount++;
             }
-            if (theoreticalButtonHeight > maximumVerticalButtonCount)
+            if (rowCount > maximumVerticalButtonCount)
             {
-                theoreticalButtonHeight = maximumVerticalButtonCount;
+                rowCount = maximumVerticalButtonCount;
             }
-            else if (theoreticalButtonHeight == 0)
+            else if (rowCount == 0)
             {
-                theoreticalButtonHeight = 1;
+                rowCount = 1;
             }
 
             // Start generating buttons
@@ -176,7 +176,7 @@ namespace MusicPicker.UI
                     }
                     else
                     {
-                        topPosition = this.pnlButtons.Height / 2 - ((((theoreticalButtonHeight - 1) * (buttonHeight + vdistBut))) + buttonHeight) / 2;
+                        topPosition = this.pnlButtons.Height / 2 - ((((rowCount - 1) * (buttonHeight + vdistBut))) + buttonHeight) / 2;
                     }
                 }
                 else
@@ -1237,7 +1237,7 @@ namespace MusicPicker.UI
 
             int totalResultAlbumCount = 0;
             int totalResultSongCount = 0;
-            long totalResultTimeS = 0;
+            long totalResultTimeMs = 0;
 
             foreach (MusicAlbum musicAlbum in this.core.Albums)
             {
@@ -1252,7 +1252,7 @@ namespace MusicPicker.UI
                         this.AddSongToSearchList(albumNode, musicFile);
                         if (musicFile.Duration > 0)
                         {
-                            totalResultTimeS += musicFile.Duration;
+                            totalResultTimeMs += musicFile.Duration;
                         }
                         totalResultSongCount++;
                     }
@@ -1276,7 +1276,7 @@ namespace MusicPicker.UI
 
                     if (resultTracks.Count > 0)
                     {
-                        TreeNode albumNode = this.AddAlbumToSearchList(musicAlbum, resultTracks.Count, MusicPicker.Logic.Core.GetTracksTimeString(resultTracks));
+                        TreeNode albumNode = this.AddAlbumToSearchList(musicAlbum, resultTracks.Count, Core.GetTracksTimeString(resultTracks));
                         totalResultAlbumCount++;
 
                         foreach (MusicFile musicFile in resultTracks)
@@ -1284,7 +1284,7 @@ namespace MusicPicker.UI
                             this.AddSongToSearchList(albumNode, musicFile);
                             if (musicFile.Duration > 0)
                             {
-                                totalResultTimeS += musicFile.Duration;
+                                totalResultTimeMs += musicFile.Duration;
                             }
                             totalResultSongCount++;
                         }
@@ -1302,7 +1302,7 @@ namespace MusicPicker.UI
                                 this.AddSongToSearchList(albumNode, musicFile);
                                 if (musicFile.Duration > 0)
                                 {
-                                    totalResultTimeS += musicFile.Duration;
+                                    totalResultTimeMs += musicFile.Duration;
                                 }
                                 totalResultSongCount++;
                             }
@@ -1313,7 +1313,7 @@ namespace MusicPicker.UI
 
             this.tsslTotalAlbumCountValue.Text = totalResultAlbumCount.ToString();
             this.tsslTotalTrackCountValue.Text = totalResultSongCount.ToString();
-            this.tsslTotalTimeValue.Text = MusicPicker.Logic.Core.GetTimeString(totalResultTimeS);
+            this.tsslTotalTimeValue.Text = Core.GetTimeString(totalResultTimeMs);
             this.UpdateSelectedSearchItemsCounts();
         }
 
@@ -1321,7 +1321,7 @@ namespace MusicPicker.UI
         {
             int selectedAlbumCount = 0;
             int selectedTrackCount = 0;
-            long totalTimeS = 0;
+            long totalTimeMs = 0;
 
             foreach (TreeNode albumNode in this.tvSongs.Nodes)
             {
@@ -1338,7 +1338,7 @@ namespace MusicPicker.UI
                                 MusicFile track = trackNode.Tag as MusicFile;
                                 if (track != null && track.Duration > 0)
                                 {
-                                    totalTimeS += track.Duration;
+                                    totalTimeMs += track.Duration;
                                 }
                             }
                         }
@@ -1348,7 +1348,7 @@ namespace MusicPicker.UI
 
             this.tsslSelectedAlbumCountValue.Text = selectedAlbumCount.ToString();
             this.tsslSelectedTrackCountValue.Text = selectedTrackCount.ToString();
-            this.tsslSelectedTimeValue.Text = MusicPicker.Logic.Core.GetTimeString(totalTimeS);
+            this.tsslSelectedTimeValue.Text = Core.GetTimeString(totalTimeMs);
             this.btnSearchOK.Enabled = selectedTrackCount > 0;
         }
 
@@ -1368,21 +1368,21 @@ namespace MusicPicker.UI
                 throw new ArgumentNullException("timeString");
             }
 
-            string sonsSubString;
+            string songsSubString;
             if (songCount == 1)
             {
-                sonsSubString = Localization.GetString("SongCount");
+                songsSubString = Localization.GetString("SongCount");
             }
             else
             {
-                sonsSubString = Localization.GetString("SongsCount");
+                songsSubString = Localization.GetString("SongsCount");
             }
 
             TreeNode albumNode = tvSongs.Nodes.Add(string.Format("{0} - {1} - {2} {3} - {4} - {5}: {6}",
                 musicAlbum.Name,
                 musicAlbum.ArtistName,
                 songCount,
-                sonsSubString,
+                songsSubString,
                 timeString,
                 Localization.GetString("GenreCount"),
                 musicAlbum.GenreName));
@@ -1470,7 +1470,7 @@ namespace MusicPicker.UI
                 }
             }
 
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.DialogResult = DialogResult.OK;
         }
 
         private void tvSongs_AfterCheck(object sender, TreeViewEventArgs e)
