@@ -678,12 +678,12 @@ namespace MusicPicker.Logic
             Artists.Clear();
             Genres.Clear();
 
-            if (iTunesXmlLibrary.iTunesXmlLib.IsiTunesInstalled() == false)
+            if (iTunesXmlLib.IsiTunesInstalled() == false)
             {
                 throw new iTunesNotInstalledException();
             }
 
-            iTunesXmlLibrary.iTunesXmlLib xmlLib = new iTunesXmlLib();
+            iTunesXmlLib xmlLib = new iTunesXmlLib();
             xmlLib.Load();
 
             if ((cancelMethodDelegate != null)
@@ -787,8 +787,7 @@ namespace MusicPicker.Logic
 
             foreach (MusicFile track in Tracks)
             {
-                var trackClone = track.Clone();
-                clone.Tracks.Add(trackClone);
+                clone.Tracks.Add(track.Clone());
             }
 
             return clone;

@@ -270,15 +270,14 @@ namespace MusicPicker.UI
 
         private void PlayPlaylist()
         {
-            string appDataPath = this.core.GetAppDataPath();
-            appDataPath = Path.Combine(appDataPath, Core.M3UPlaylistFileName);
-            this.SavePlaylistAsM3U(appDataPath);
+            string playlistPath = Path.Combine(this.core.GetAppDataPath(), Core.M3UPlaylistFileName);
+            this.SavePlaylistAsM3U(playlistPath);
 
             using (Process process = new Process())
             {
                 if (this.core.PlayerUsage == PlayerUsage.Default)
                 {
-                    Core.OpenWithShell(appDataPath);
+                    Core.OpenWithShell(playlistPath);
                 }
                 else
                 {
@@ -288,7 +287,7 @@ namespace MusicPicker.UI
                     }
 
                     process.StartInfo.FileName = this.core.CustomPlayerPath;
-                    process.StartInfo.Arguments = this.core.CustomPlayerCommandLine.Replace(Core.M3UPlaylistPlaceholder, appDataPath);
+                    process.StartInfo.Arguments = this.core.CustomPlayerCommandLine.Replace(Core.M3UPlaylistPlaceholder, playlistPath);
                     process.Start();
                 }
             }
@@ -905,8 +904,7 @@ namespace MusicPicker.UI
                 }
             }
 
-            string timeString = Core.GetTimeString(duration);
-            this.tsslTotalTimeValue.Text = timeString;
+            this.tsslTotalTimeValue.Text = Core.GetTimeString(duration);
         }
 
         private void UpdateSelectedTrackCount()
@@ -926,8 +924,7 @@ namespace MusicPicker.UI
                 }
             }
 
-            string timeString = Core.GetTimeString(duration);
-            this.tsslSelectedTimeValue.Text = timeString;
+            this.tsslSelectedTimeValue.Text = Core.GetTimeString(duration);
         }
 
         #endregion StatusStrip

@@ -257,9 +257,6 @@ namespace MusicPicker.UI
             int iconIndex = 0;
             if ((parts.Length > 1) && (!int.TryParse(parts[1], out iconIndex))) iconIndex = 0;
 
-            Process curProcess = Process.GetCurrentProcess();
-            if (curProcess == null) return;
-
             IntPtr[] iconPtr = { IntPtr.Zero };
             IntPtr[] smallIconPtr = { IntPtr.Zero };
 
@@ -766,7 +763,7 @@ namespace MusicPicker.UI
             }
             catch (iTunesXmlLibrary.iTunesNotInstalledException)
             {
-                scanResult.Message = string.Format(Localization.GetString("iTunesNotInstalled"));
+                scanResult.Message = Localization.GetString("iTunesNotInstalled");
                 return;
             }
             catch (iTunesXmlLibrary.iTunesPrefsNotFoundException iTunesPrefsNotFoundException)
@@ -776,7 +773,7 @@ namespace MusicPicker.UI
             }
             catch (iTunesXmlLibrary.iTunesXmlLibraryLocationNotFound)
             {
-                scanResult.Message = string.Format(Localization.GetString("iTunesXmlLibraryLocationNotFound"));
+                scanResult.Message = Localization.GetString("iTunesXmlLibraryLocationNotFound");
                 return;
             }
             catch (iTunesXmlLibrary.iTunesXmlLibraryNotFoundException iTunesXmlLibraryNotFoundException)
