@@ -6,7 +6,7 @@ internal sealed class MusicFileListViewItem : ListViewItem
 {
 	#region Fields
 
-	private MusicFile f;
+	private MusicFile track;
 
 	#endregion // Fields
 
@@ -22,11 +22,11 @@ internal sealed class MusicFileListViewItem : ListViewItem
 	/// <summary>
 	/// Initializes an instance of <see cref="MusicFileListViewItem"/> class.
 	/// </summary>
-	/// <param name="f"><see cref="MusicFile"/> object.</param>
-	public MusicFileListViewItem( MusicFile f ) :
+	/// <param name="track"><see cref="MusicFile"/> object.</param>
+	public MusicFileListViewItem( MusicFile track ) :
     this()
 	{
-		LoadTrack( f );
+		LoadTrack( track );
 	}
 
 	#endregion Ctors
@@ -39,28 +39,28 @@ internal sealed class MusicFileListViewItem : ListViewItem
 	/// <returns>The related <see cref="MusicFile"/> object.</returns>
 	public MusicFile GetTrack()
 	{
-		return f;
+		return track;
 	}
 
 	/// <summary>
 	/// Sets the related <see cref="MusicFile"/> object.
 	/// </summary>
-	/// <param name="f">The related <see cref="MusicFile"/> object.</param>
-	private void SetMusicFile( MusicFile f )
+	/// <param name="track">The related <see cref="MusicFile"/> object.</param>
+	private void SetMusicFile( MusicFile track )
 	{
-		this.f = f;
+		this.track = track;
 	}
 
 	/// <summary>
 	/// Sets the data in subitems.
 	/// </summary>
-	/// <param name="f"><see cref="MusicFile"/> object.</param>
-	/// <exception cref="ArgumentNullException"><paramref name="f"/> is null.</exception>
-	public void LoadTrack( MusicFile f )
+	/// <param name="track"><see cref="MusicFile"/> object.</param>
+	/// <exception cref="ArgumentNullException"><paramref name="track"/> is null.</exception>
+	public void LoadTrack( MusicFile track )
 	{
-		if ( f == null ) { throw new ArgumentNullException( "f" ); }
+		if ( track == null ) { throw new ArgumentNullException( "track" ); }
 
-		SetMusicFile( f );
+		SetMusicFile( track );
 
 		SubItems.Clear();
 		Text = GetTrack().TrackNumber.ToString();
@@ -76,10 +76,10 @@ internal sealed class MusicFileListViewItem : ListViewItem
 	/// <returns><see cref="MusicFileListViewItem"/> object to return.</returns>
 	public override object Clone()
 	{
-		MusicFileListViewItem f_ext = (MusicFileListViewItem) base.Clone();
-		f_ext.LoadTrack( this.GetTrack() );
+		MusicFileListViewItem clone = (MusicFileListViewItem) base.Clone();
+		clone.LoadTrack( this.GetTrack() );
 
-		return f_ext;
+		return clone;
 	}
 
 	#endregion Methods
