@@ -12,7 +12,7 @@ internal sealed class AboutForm : Form
 {
     #region Fields
 
-    private Settings2 l;
+    private Settings2 settings;
 
     private Button okButton;
     private Label lblName;
@@ -37,15 +37,15 @@ internal sealed class AboutForm : Form
     /// <summary>
     /// Initializes a new instance of the <see cref="AboutForm"/> class.
     /// </summary>
-    /// <param name="l"><see cref="Settings2"/> to use.</param>
-    /// <exception cref="ArgumentNullException"><paramref name="l"/> 
+    /// <param name="settings"><see cref="Settings2"/> to use.</param>
+    /// <exception cref="ArgumentNullException"><paramref name="settings"/> 
     /// is null
     /// </exception>
-    public AboutForm( Settings2 l )
+    public AboutForm( Settings2 settings )
     {
-        if ( l == null ) { throw new ArgumentNullException( "l" ); }
+        if ( settings == null ) { throw new ArgumentNullException( "settings" ); }
 
-        this.l = l;
+        this.settings = settings;
         InitializeComponent();
         this.picLogo.Image = Resources2.GetExeIcon();
 

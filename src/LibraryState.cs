@@ -17,7 +17,7 @@ internal sealed class LibraryState
 	public LibraryState()
 	{
 		SetName( string.Empty );
-		SetFiles( new List<MusicSelection>() );
+		SetFolders( new List<MusicSelection>() );
 		SetFiles( new List<MusicFile>() );
 	}
 
@@ -52,7 +52,7 @@ internal sealed class LibraryState
 	/// Sets the list of <see cref="MusicSelection"/> objects.
 	/// </summary>
 	/// <param name="value">The list to set.</param>
-	public void SetFiles( List<MusicSelection> value )
+	public void SetFolders( List<MusicSelection> value )
 	{
         m_oFolders = value;
 	}

@@ -102,7 +102,7 @@ internal sealed class PickerForm : Form
     /// Add buttons for the items of the list to the panelArea
     /// </summary>
     /// <param name="list">Items to show</param>
-    private void ShowFolders(IList list)
+    private void ShowChoiceButtons(IList list)
     {
         this.ClearPanel();
 
@@ -115,37 +115,37 @@ internal sealed class PickerForm : Form
         int totalPerLine = (this.panelArea.Width - margin * 2) / (buttonWidth + buttonHmargin);
         int totalLines = (this.panelArea.Height - margin * 2) / (buttonHeight + buttonVmargin);
 
-        int totals = totalLines * totalPerLine;
+        int maximumButtonCount = totalLines * totalPerLine;
 
-        int rows = list.Count;
+        int itemCount = list.Count;
 
-        int page;
-        int rowsInPage;
-        if (rows > totals)
+        int itemsPerButton;
+        int requiredButtonCount;
+        if (itemCount > maximumButtonCount)
         {
-            double pageX = (double)rows / (double)totals;
-            page = Convert.ToInt32(pageX);
-            if ((pageX - (double)page) > 0)
+            double exactItemsPerButton = (double)itemCount / (double)maximumButtonCount;
+            itemsPerButton = Convert.ToInt32(exactItemsPerButton);
+            if ((exactItemsPerButton - itemsPerButton) > 0)
             {
-                page++;
+                itemsPerButton++;
             }
 
-            double rowsInPageX = (double)rows / (double)page;
-            rowsInPage = Convert.ToInt32(rowsInPageX);
-            if ((rowsInPageX - (double)rowsInPage) > 0)
+            double exactButtonCount = (double)itemCount / (double)itemsPerButton;
+            requiredButtonCount = Convert.ToInt32(exactButtonCount);
+            if ((exactButtonCount - requiredButtonCount) > 0)
             {
-                rowsInPage++;
+                requiredButtonCount++;
             }
         }
         else
         {
-            rowsInPage = rows;
-            page = 1;
+            requiredButtonCount = itemCount;
+            itemsPerButton = 1;
         }
 
-        double totalLinesX = (double)rowsInPage / (double)totalPerLine;
-        int totalLinesShow = Convert.ToInt32(totalLinesX);
-        if ((totalLinesX - (double)totalLinesShow) > 0)
+        double exactTotalLinesShow = (double)requiredButtonCount / (double)totalPerLine;
+        int totalLinesShow = Convert.ToInt32(exactTotalLinesShow);
+        if ((exactTotalLinesShow - totalLinesShow) > 0)
         {
             totalLinesShow++;
         }
@@ -162,26 +162,26 @@ internal sealed class PickerForm : Form
         int curx = margin;
         int cury = margin;
 
-        int currentRow = 0;
-        int currentPage = 0;
-        while ((currentPage < totals) && (currentRow < rows))
+        int itemIndex = 0;
+        int buttonIndex = 0;
+        while ((buttonIndex < maximumButtonCount) && (itemIndex < itemCount))
         {
-            if ((currentPage == 0) || (curd >= totalPerLine))
+            if ((buttonIndex == 0) || (curd >= totalPerLine))
             {
                 curd = 0;
-                if ((rowsInPage - currentPage) > totalPerLine)
+                if ((requiredButtonCount - buttonIndex) > totalPerLine)
                 {
                     curx = totalPerLine;
                 }
                 else
                 {
-                    curx = rowsInPage - currentPage;
+                    curx = requiredButtonCount - buttonIndex;
                 }
 
                 // Center buttons on X
                 curx = (this.panelArea.Width / 2) - (((curx - 1) * (buttonWidth + buttonHmargin) + buttonWidth) / 2);
 
-                if (currentPage > 0)
+                if (buttonIndex > 0)
                 {
                     cury += buttonHeight + buttonVmargin;
                 }
@@ -203,24 +203,24 @@ internal sealed class PickerForm : Form
             button.Width = buttonWidth;
             button.Height = buttonHeight;
 
-            if (rowsInPage == rows)
+            if (requiredButtonCount == itemCount)
             {
-                button.Tag = list[currentRow];
-                currentRow++;
+                button.Tag = list[itemIndex];
+                itemIndex++;
             }
             else
             {
-                int count = page;
-                if ((currentRow + page) > rows)
+                int count = itemsPerButton;
+                if ((itemIndex + itemsPerButton) > itemCount)
                 {
-                    count = rows - currentRow;
+                    count = itemCount - itemIndex;
                 }
 
                 if (list is List<MusicFile>)
                 {
                     List<MusicFile> tmpList = (List<MusicFile>)list;
                     MusicFile[] array = new MusicFile[count];
-                    tmpList.CopyTo(currentRow, array, 0, count);
+                    tmpList.CopyTo(itemIndex, array, 0, count);
                     List<MusicFile> listForButton
                         = new List<MusicFile>(array);
                     button.Tag = listForButton;
@@ -229,7 +229,7 @@ internal sealed class PickerForm : Form
                 {
                     List<MusicSelection> tmpList = (List<MusicSelection>)list;
                     MusicSelection[] array = new MusicSelection[count];
-                    tmpList.CopyTo(currentRow, array, 0, count);
+                    tmpList.CopyTo(itemIndex, array, 0, count);
                     List<MusicSelection> listForButton
                         = new List<MusicSelection>(array);
                     button.Tag = listForButton;
@@ -238,7 +238,7 @@ internal sealed class PickerForm : Form
                 {
                     List<LibraryState> tmpList = (List<LibraryState>)list;
                     LibraryState[] array = new LibraryState[count];
-                    tmpList.CopyTo(currentRow, array, 0, count);
+                    tmpList.CopyTo(itemIndex, array, 0, count);
                     List<LibraryState> listForButton
                         = new List<LibraryState>(array);
                     button.Tag = listForButton;
@@ -247,13 +247,13 @@ internal sealed class PickerForm : Form
                 {
                     List<Genre> tmpList = (List<Genre>)list;
                     Genre[] array = new Genre[count];
-                    tmpList.CopyTo(currentRow, array, 0, count);
+                    tmpList.CopyTo(itemIndex, array, 0, count);
                     List<Genre> listForButton
                         = new List<Genre>(array);
                     button.Tag = listForButton;
                 }
 
-                currentRow += page;
+                itemIndex += itemsPerButton;
             }
             button.Click += new EventHandler(this.ButtonClick);
             button.TabStop = false;
@@ -264,9 +264,9 @@ internal sealed class PickerForm : Form
             this.panelArea.Controls.Add(button);
 
             curd++;
-            currentPage++;
+            buttonIndex++;
         }
-        this.UpdateTitle(rows);
+        this.UpdateTitle(itemCount);
     }
 
     private void ButtonClick(object sender, EventArgs e)
@@ -297,20 +297,20 @@ internal sealed class PickerForm : Form
 
             if (tmpList.Count > 1)
             {
-                this.ShowFolders(tmpList);
+                this.ShowChoiceButtons(tmpList);
             }
             else
             {
-                this.AddFolders(tmpList[0]);
+                this.ProcessChoice(tmpList[0]);
             }
         }
         else
         {
-            this.AddFolders(b.Tag);
+            this.ProcessChoice(b.Tag);
         }
     }
 
-    private void AddFolders(object item)
+    private void ProcessChoice(object item)
     {
         if (this.mode == PickerMode.Albums)
         {
@@ -529,10 +529,10 @@ internal sealed class PickerForm : Form
             button.Parent = this.panelArea;
         }
 
-        this.AdjustOneButton(availableButtons.ToArray());
+        this.CenterButtons(availableButtons.ToArray());
     }
 
-    private void AdjustOneButton(Button[] availableButtons)
+    private void CenterButtons(Button[] availableButtons)
     {
         if ((availableButtons == null)
             || (availableButtons.Length == 0))
@@ -678,7 +678,7 @@ internal sealed class PickerForm : Form
         {
             List<MusicSelection> list = new List<MusicSelection>(this.settings.Albums);
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -696,7 +696,7 @@ internal sealed class PickerForm : Form
         {
             List<MusicFile> list = new List<MusicFile>(this.settings.Tracks);
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -728,7 +728,7 @@ internal sealed class PickerForm : Form
         else
         {
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -768,7 +768,7 @@ internal sealed class PickerForm : Form
         {
             List<MusicSelection> list = new List<MusicSelection>(this.currentArtist.GetFolders());
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -786,7 +786,7 @@ internal sealed class PickerForm : Form
         {
             List<MusicFile> list = new List<MusicFile>(this.currentArtist.GetFiles());
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -849,7 +849,7 @@ internal sealed class PickerForm : Form
         else
         {
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -890,7 +890,7 @@ internal sealed class PickerForm : Form
         {
             List<MusicSelection> list = new List<MusicSelection>(this.currentGenre.Albums);
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -908,7 +908,7 @@ internal sealed class PickerForm : Form
         {
             List<MusicFile> list = new List<MusicFile>(this.currentGenre.Tracks);
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 
@@ -943,7 +943,7 @@ internal sealed class PickerForm : Form
         {
             List<LibraryState> list = new List<LibraryState>(this.currentGenre.Artists);
             this.Mix(list);
-            this.ShowFolders(list);
+            this.ShowChoiceButtons(list);
         }
     }
 

@@ -9,22 +9,22 @@ internal static class Program
 	[STAThread]
 	static void Main()
 	{
-		Settings2 l = new Settings2();
+		Settings2 settings = new Settings2();
 
 		try
 		{
-			l.Load();
-			l.ApplyCulture();
+			settings.Load();
+			settings.ApplyCulture();
 		}
 		catch (Exception ex)
 		{
 			string sMsg = string.Format(ResourceStrings.GetResourceString("ErrorInitLogger"), ex.ToString());
-			l.ShowError(sMsg);
+			settings.ShowError(sMsg);
 			return;
 		}
 
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
-		Application.Run(new PlaylistForm(l));
+		Application.Run(new PlaylistForm(settings));
 	}
 }

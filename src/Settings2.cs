@@ -583,7 +583,7 @@ sealed class Settings2 : ICloneable
         this.Artists.Clear();
         this.Genres.Clear();
 
-        foreach (String d in Directories)
+        foreach (String directory in Directories)
         {
             if (callback != null)
             {
@@ -594,9 +594,9 @@ sealed class Settings2 : ICloneable
             // Dateien anhand der Dateiendungen auslesen
             foreach (String filter in filters)
             {
-                String f = String.Format("*.{0}", filter);
+                String searchPattern = String.Format("*.{0}", filter);
 
-                if (!ScanDirectory(d, f, callback))
+                if (!ScanDirectory(directory, searchPattern, callback))
                 { return false; }
             }
         }
@@ -833,38 +833,38 @@ sealed class Settings2 : ICloneable
             min -= (hour * 60);
         }
 
-        Int32 tage = 0;
+        Int32 days = 0;
         if (hour >= 24)
         {
-            tage = hour / 24;
-            hour -= (tage * 24);
+            days = hour / 24;
+            hour -= (days * 24);
         }
 
         // fertig machen
-        StringBuilder len = new StringBuilder(24);
-        if (tage > 0)
+        StringBuilder text = new StringBuilder(24);
+        if (days > 0)
         {
-            if (len.Length > 0)
-                len.Append(" / ");
-            len.AppendFormat("{0} {1}", tage, TextResources.DayDisplay);
+            if (text.Length > 0)
+                text.Append(" / ");
+            text.AppendFormat("{0} {1}", days, TextResources.DayDisplay);
         }
 
-        String streifen = @"00";
+        String minuteFormat = @"00";
         if (min <= 9 && hour <= 0)
-            streifen = @"0";
+            minuteFormat = @"0";
         else
-            streifen = @"00";
+            minuteFormat = @"00";
 
         if (hour > 0)
         {
-            if (len.Length > 0)
-                len.Append(" / ");
-            len.AppendFormat("{0}:", hour);
+            if (text.Length > 0)
+                text.Append(" / ");
+            text.AppendFormat("{0}:", hour);
         }
 
-        len.AppendFormat(@"{0}:{1}", min.ToString(streifen), sec.ToString(@"00"));
+        text.AppendFormat(@"{0}:{1}", min.ToString(minuteFormat), sec.ToString(@"00"));
 
-        return len.ToString();
+        return text.ToString();
     }
 
     #endregion
